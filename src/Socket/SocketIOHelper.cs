@@ -39,8 +39,7 @@ namespace RenlaLin.Socket
 
             // Payloads and acknowledgements go through Newtonsoft.Json rather than the client's
             // default serializer.
-            SocketIOClient.Newtonsoft.Json.NewtonsoftJsonSerializer newtonsoftJsonSerializer = new SocketIOClient.Newtonsoft.Json.NewtonsoftJsonSerializer();
-            socket.JsonSerializer = newtonsoftJsonSerializer;
+            socket.JsonSerializer = new SocketIOClient.Newtonsoft.Json.NewtonsoftJsonSerializer();
 
             socket.OnConnected += Socket_OnConnected;
             socket.OnDisconnected += Socket_OnDisconnected;
